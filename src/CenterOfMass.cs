@@ -1,0 +1,57 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows a sphere at the mass-weighted average of the tower blocks' centres. For example, mass 1 at
+/// y=0 and mass 3 at y=4 put the marker at y=3.
+/// </summary>
+public class CenterOfMass : MonoBehaviour {
+	
+    Vector3 MassCenter;
+
+    float SumOfMass;
+
+    GameObject indicater;
+
+    // Use this for initialization
+    void Start () {
+
+        indicater = GameObject.CreatePrimitive(PrimitiveType.Sphere);
+        indicater.active = false;
+        // Disable the collider of indicater (important!!)
+        indicater.collider.enabled = false;
+    }
+	
+	// Update is called once per frame
+	void Update () {
+        // The sums are rebuilt from scratch every frame, so they follow blocks that have moved,
+        // been added or been removed.
+        MassCenter = Vector3.zero;
+
+        SumOfMass = 0f;
+
+        if (Tower.TowerBlocks.Count > 0)
+        {
+
+            indicater.active = true;
+
+            foreach (GameObject item in Tower.TowerBlocks)
+            {
+
+                MassCenter = MassCenter + item.rigidbody.worldCenterOfMass * item.rigidbody.mass;
+
+                SumOfMass = SumOfMass + item.rigidbody.mass;
+            }
+
+            MassCenter = MassCenter / SumOfMass;
+
+            indicater.transform.position = MassCenter;
+
+
+        }
+        else
+        {
+            indicater.active = false;
+        }
+
+	}
+}
