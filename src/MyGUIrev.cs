@@ -37,6 +37,10 @@ public class MyGUIrev : MonoBehaviour {
 		_inventoryWindowRect = new Rect(_offset, _offset,
 		                                buttonWidth * _inventoryCols + 2f * _offset,
 		                                buttonHeight * _inventoryRows + 2f * _offset);
+		//one item for each inventory row
+		for (int row = 0; row < _inventoryRows; row++) {
+			PlayerCharacter.Inventory.Add(ItemGenerator.CreateItem());
+		}
 	}
 	
 	// Update is called once per frame

@@ -1,0 +1,6 @@
+/// <summary>
+/// The form of an inventory piece.
+/// </summary>
+public enum Shapes {
+	Cube
+}
