@@ -2,14 +2,10 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// A level as the example builds it: the stacks stand at (70, 60) and (190, 60) on screen, a block
+// Levels as the example builds them: the stacks stand at (70, 60) and (190, 60) on screen, a block
 // dropped at (640, 495) rests on the ground in front of the goal zone, and the UFO dropped at
 // (640, 465) rests on that block inside the zone.
 public class Level : Play {
-
-	static void BuildAndPlaceUFO () {
-		Run ("drag 70 60 640 495", "drag " + At ("UFO") + " 640 465");
-	}
 
 	static bool Won { get { return Find ("Goal").GetComponent<Goal> ().GetGoalStatus (); } }
 

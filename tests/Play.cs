@@ -46,6 +46,12 @@ public abstract class Play : IDisposable {
 		return p.x + " " + (Screen.height - p.y);
 	}
 
+	// In a level as the example builds it: a block from its stack onto the ground before the goal
+	// zone, and the UFO onto that block, inside the zone.
+	protected static void BuildAndPlaceUFO () {
+		Run ("drag 70 60 640 495", "drag " + At ("UFO") + " 640 465");
+	}
+
 	protected static GameObject Find (string name) { return GameObject.Find (name); }
 
 	protected static GameObject Camera2D () {
