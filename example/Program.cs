@@ -72,7 +72,9 @@ public static class Host {
 		foreach (var d in GUI.drawn) Console.WriteLine (d.kind + " \"" + d.text + "\" at " + d.rect);
 		Camera camera = Camera.main;
 		foreach (GameObject g in Engine.scene.Where (g => g.active)) {
-			string place = g.name + " [" + g.tag + "] at " + g.transform.position + (g.renderer && !g.renderer.enabled ? ", hidden" : "");
+			string place = g.name + " [" + g.tag + "] at " + g.transform.position;
+			if (g.transform.eulerAngles.z != 0) place += ", turned " + Math.Round (g.transform.eulerAngles.z) + " degrees";
+			if (g.renderer && !g.renderer.enabled) place += ", hidden";
 			if (camera) {
 				Vector3 p = camera.WorldToScreenPoint (g.transform.position);
 				place += ", on screen (" + Math.Round (p.x) + ", " + Math.Round (Screen.height - p.y) + ")";

@@ -292,13 +292,11 @@ namespace UnityEngine {
 	}
 
 	public static class Resources {
-		// The game's assets under src/Resources/, copied next to the build.
+		// The game's assets under src/Resources/, copied next to the build; the scripts load sounds.
 		public static Object Load (string path) {
 			string folder = Path.Combine (AppContext.BaseDirectory, "Resources", Path.GetDirectoryName (path));
 			string file = Directory.Exists (folder) ? Directory.GetFiles (folder, Path.GetFileName (path) + ".*").FirstOrDefault () : null;
-			if (file == null) return null;
-			string name = Path.GetFileNameWithoutExtension (file);
-			return Path.GetExtension (file) == ".png" ? new Texture2D { name = name } : new AudioClip { name = name };
+			return file == null ? null : new AudioClip { name = Path.GetFileNameWithoutExtension (file) };
 		}
 	}
 

@@ -90,14 +90,14 @@ namespace UnityEngine {
 
 	[Flags]
 	public enum RigidbodyConstraints {
-		None = 0, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezeRotation = 112
+		FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezeRotation = 112
 	}
 
-	public enum PlayMode { StopSameLayer, StopAll }
+	public enum PlayMode { StopAll }
 
-	public enum Space { World, Self }
+	public enum Space { World }
 
-	public enum PrimitiveType { Sphere, Cube }
+	public enum PrimitiveType { Sphere }
 
 	public enum KeyCode { S, LeftArrow, RightArrow }
 }
