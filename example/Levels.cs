@@ -47,12 +47,16 @@ public static class Levels {
 		return piece;
 	}
 
-	// The camera shows x -13.3..13.3 and y -10..10, 30 pixels a unit; the stacks stand in the
-	// inventory strip at the top-left, the ground's top is at y -7.
-	static void Play (int blocks, int planks, bool checkpoints) {
+	// Shows x -13.3..13.3 and y -10..10, 30 pixels a unit.
+	public static void MainCamera () {
 		GameObject camera = new GameObject ("Main Camera");
 		camera.transform.position = new Vector3 (0, 0, -20);
 		camera.AddComponent<Camera> ().orthographicSize = 10;
+	}
+
+	// The stacks stand in the inventory strip at the top-left, the ground's top is at y -7.
+	static void Play (int blocks, int planks, bool checkpoints) {
+		MainCamera ();
 
 		// Inactive until its music is set, since MusicManager plays it in Awake.
 		GameObject music = new GameObject ("Background_Music") { active = false };

@@ -53,11 +53,4 @@ public abstract class Play : IDisposable {
 	}
 
 	protected static GameObject Find (string name) { return GameObject.Find (name); }
-
-	protected static GameObject Camera2D () {
-		GameObject camera = new GameObject ("Main Camera");
-		camera.transform.position = new Vector3 (0, 0, -20);
-		camera.AddComponent<Camera> ().orthographicSize = 10;
-		return camera;
-	}
 }

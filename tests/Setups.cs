@@ -40,7 +40,7 @@ public class Setups : Play {
 
 	[Fact]
 	public void ClickCarriesABlockAndTheNextClickDropsItIntoTheTower () {
-		Camera2D ();
+		Levels.MainCamera ();
 		new GameObject ("Tower").AddComponent<Tower> ();
 		GameObject controller = new GameObject ("Controller");
 		controller.AddComponent<BlockController> ();
@@ -60,7 +60,7 @@ public class Setups : Play {
 
 	[Fact]
 	public void ForceDragPullsAChildBlockFromAfarAndStillsItOnRelease () {
-		Camera2D ();
+		Levels.MainCamera ();
 		GameObject dragger = new GameObject ("Dragger");
 		dragger.AddComponent<BlockDrag> ();
 		GameObject block = Body ("Block", 0, 0, 1);
@@ -75,7 +75,7 @@ public class Setups : Play {
 
 	[Fact]
 	public void InventoryButtonsMakeACarriedCopyThatDropsIntoTheTowerOrGoesBack () {
-		Camera2D ();
+		Levels.MainCamera ();
 		new GameObject ("Tower").AddComponent<Tower> ();
 		Levels.Box ("Ground", 0, -8, 26, 2);
 		GameObject window = new GameObject ("Inventory");
@@ -104,7 +104,7 @@ public class Setups : Play {
 
 	[Fact]
 	public void ClickingATowerPieceCarriesItAgain () {
-		Camera2D ();
+		Levels.MainCamera ();
 		new GameObject ("Tower").AddComponent<Tower> ();
 		GameObject piece = Body ("Piece", 0, 0, 1);
 		piece.tag = "Tower";
@@ -137,7 +137,7 @@ public class Setups : Play {
 
 	[Fact]
 	public void TheTrailFollowsTheHeldMouseOnThePlayPlane () {
-		Camera2D ();
+		Levels.MainCamera ();
 		GameObject trail = new GameObject ("Trail");
 		trail.AddComponent<ParticleEmitter> ().emit = false;
 		trail.AddComponent<TouchEffect> ();
