@@ -84,6 +84,7 @@ class BlockController : MonoBehaviour
     void OnClickAgain ()
     {
         objectSelected.AddComponent ("Rigidbody");
+        objectSelected.collider.enabled = true;
         // Freezing z position and x/y rotation keeps the block moving and turning only within the
         // 2D plane.
         objectSelected.rigidbody.constraints = RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY;

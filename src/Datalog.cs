@@ -10,7 +10,7 @@ public class Datalog : MonoBehaviour {
 	private string objectID = string.Empty;
 	private Vector3 initiPos = new Vector3 (0,0,0);
 	private Vector3 endPos = new Vector3 (0,0,0);
-	private Quaternion initiRotation = new Quaternion (0,0,0,0);
+	private Quaternion initiRotation = Quaternion.identity;
 	private Quaternion endRotation = new Quaternion (0,0,0,0);
 	private Vector3 endVelcity= new Vector3 (0,0,0);
 	private double initiTime=5;

@@ -38,8 +38,8 @@ public class ReachPoints_old : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Each frame with nothing inside, the timer and chargeEnd reset and the "UFO" object plays
-	/// hovering.
+	/// Each frame with nothing inside, the timer and chargeEnd reset, and an empty goal zone plays
+	/// hovering on the "UFO" object.
 	/// </summary>
 	void Update() {
 		if(touchCount == 0) {
@@ -50,7 +50,9 @@ public class ReachPoints_old : MonoBehaviour {
 		if(touch==false) {
 			chargeEnd = false;
 			timer = 0;
-			GameObject.Find("UFO").animation.Play("hovering",PlayMode.StopAll);
+			if(reachType == ReachType.Goal) {
+				GameObject.Find("UFO").animation.Play("hovering",PlayMode.StopAll);
+			}
 			if(reachType == ReachType.CheckPoint) {
 				gameObject.particleEmitter.minSize = 1.0f;
 				gameObject.particleEmitter.maxSize = 1.0f;

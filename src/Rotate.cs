@@ -22,7 +22,7 @@ public class Rotate : MonoBehaviour {
 			} else if(z>180 && z<=270) {
 				gameObject.transform.eulerAngles = new Vector3(0,0,180);
 				print ("to 180");
-			} else if((z>270 && z<360) || z==0) {
+			} else if((z>270 && z<=360) || z==0) {
 				gameObject.transform.eulerAngles = new Vector3(0,0,270);
 			}
 		}

@@ -56,6 +56,8 @@ public class Setups : Play {
 		Assert.DoesNotContain (block, Tower.TowerBlocks);
 		Assert.Null (block.rigidbody);
 		Assert.Equal (controller.transform, block.transform.parent);
+		Run ("click 520 240");
+		Assert.True (block.collider.enabled);
 	}
 
 	[Fact]
@@ -177,6 +179,7 @@ public class Setups : Play {
 	public void KReplaysCube001FromItsStartPoseToItsEndPose () {
 		GameObject cube = new GameObject ("Cube001");
 		cube.transform.position = new Vector3 (3, 3, 0);
+		cube.transform.eulerAngles = new Vector3 (0, 0, 90);
 		new GameObject ("Log").AddComponent<Datalog> ();
 		Run ("wait 95");
 		Assert.Contains ("Before WaitAndPrint Finishes", Printed);
@@ -184,6 +187,7 @@ public class Setups : Play {
 		Run ("wait 10", "key k");
 		Assert.Contains ("\nWaitAndPrint", Printed);
 		Assert.Equal (Vector3.zero, cube.transform.position);
+		Assert.Equal (Quaternion.identity, cube.transform.rotation);
 		for (int i = 0; i < 250; i++) Run ("key k");
 		Assert.Equal (new Vector3 (10, 10, 0), cube.transform.position);
 		Assert.Equal (180, cube.transform.eulerAngles.z, 2);
@@ -216,6 +220,9 @@ public class Setups : Play {
 		Object.Destroy (goal.GetComponent<ReachPoints> ());
 		goal.AddComponent<ReachPoints_old> ();
 		goal.transform.FindChild ("Alien").gameObject.AddComponent<Renderer> ();
+		GameObject checkpoint = new GameObject ("CheckPoint");
+		checkpoint.AddComponent<ParticleEmitter> ();
+		checkpoint.AddComponent<ReachPoints_old> ().reachType = ReachPoints_old.ReachType.CheckPoint;
 		Run ("wait 1");
 		Assert.Contains ("animation UFO: hovering", Printed);
 		BuildAndPlaceUFO ();
@@ -225,7 +232,7 @@ public class Setups : Play {
 		Assert.True (goal.GetComponent<Goal> ().GetGoalStatus ());
 		Assert.DoesNotContain ("takeoff", Printed);
 		Run ("wait 80");
-		Assert.Contains ("animation UFO: takeoff", Printed);
+		Assert.EndsWith ("takeoff", Printed.Split ('\n').Last (l => l.StartsWith ("animation UFO")));
 		Assert.False (goal.transform.FindChild ("Alien").renderer.enabled);
 	}
 }
