@@ -94,7 +94,7 @@ class BlockController : MonoBehaviour
         objectSelected = null;
     }
     //keybord
-    void KeyboradControl ()
+    void KeyboardControl ()
     {
 
         // Wraps index back to 0 when children were removed, but only if any child is left.

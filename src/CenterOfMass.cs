@@ -10,15 +10,15 @@ public class CenterOfMass : MonoBehaviour {
 
     float SumOfMass;
 
-    GameObject indicater;
+    GameObject indicator;
 
     // Use this for initialization
     void Start () {
 
-        indicater = GameObject.CreatePrimitive(PrimitiveType.Sphere);
-        indicater.active = false;
-        // Disable the collider of indicater (important!!)
-        indicater.collider.enabled = false;
+        indicator = GameObject.CreatePrimitive(PrimitiveType.Sphere);
+        indicator.active = false;
+        // Disable the collider of indicator (important!!)
+        indicator.collider.enabled = false;
     }
 	
 	// Update is called once per frame
@@ -32,7 +32,7 @@ public class CenterOfMass : MonoBehaviour {
         if (Tower.TowerBlocks.Count > 0)
         {
 
-            indicater.active = true;
+            indicator.active = true;
 
             foreach (GameObject item in Tower.TowerBlocks)
             {
@@ -44,13 +44,13 @@ public class CenterOfMass : MonoBehaviour {
 
             MassCenter = MassCenter / SumOfMass;
 
-            indicater.transform.position = MassCenter;
+            indicator.transform.position = MassCenter;
 
 
         }
         else
         {
-            indicater.active = false;
+            indicator.active = false;
         }
 
 	}

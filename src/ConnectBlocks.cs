@@ -9,7 +9,7 @@ class ConnectBlocks : MonoBehaviour
 {
     float timer;
     float timer2;
-    bool noMovment = false;
+    bool noMovement = false;
     Vector3 posOffset = new Vector3 (0, 0, 0);
     Vector3 oldPos = new Vector3 (0, 0, 0);
     List<GameObject> touchObjs = new List<GameObject> ();
@@ -29,7 +29,7 @@ class ConnectBlocks : MonoBehaviour
     // Update is called once per frame
     void Update ()
     {
-        DetectMovment ();
+        DetectMovement ();
     }
 
     /// <summary>
@@ -48,19 +48,19 @@ class ConnectBlocks : MonoBehaviour
         }
     }
 
-    void DetectMovment ()
+    void DetectMovement ()
     {
-        if (noMovment == true)
+        if (noMovement == true)
             return;
         posOffset = transform.position - oldPos;
         oldPos = transform.position;
         // Requires an exact zero offset between frames; any tiny drift restarts the count.
         if (posOffset.magnitude == 0) {
             timer += Time.deltaTime;
-            // After 1.5 seconds of rest the joints are made once; noMovment then stops all further
+            // After 1.5 seconds of rest the joints are made once; noMovement then stops all further
             // checks.
             if (timer > 1.5f) {
-                noMovment = true;
+                noMovement = true;
                 timer = 0;
                 for (int i = 0; i < touchObjs.Count; i++) {
                     print ("snap to " + touchObjs [i].name);

@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 public class Datalog : MonoBehaviour {
-	private uint studnetID;
+	private uint studentID;
 	private double playTime;
 	private double timer;
 	private GameObject currObj;
@@ -12,7 +12,7 @@ public class Datalog : MonoBehaviour {
 	private Vector3 endPos = new Vector3 (0,0,0);
 	private Quaternion initiRotation = Quaternion.identity;
 	private Quaternion endRotation = new Quaternion (0,0,0,0);
-	private Vector3 endVelcity= new Vector3 (0,0,0);
+	private Vector3 endVelocity= new Vector3 (0,0,0);
 	private double initiTime=5;
 	private double endTime=5;
 	private double time=5;
