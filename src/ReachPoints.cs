@@ -22,10 +22,10 @@ public class ReachPoints : MonoBehaviour {
 
 	// touch checking 
 	private AudioSource source;
-	private int touchCount1;
-	private bool touch1;
-	private int touchCount2;
-	private bool touch2;
+	private int blockTouchCount;
+	private bool blockTouch;
+	private int ufoTouchCount;
+	private bool ufoTouch;
 
 	public bool charged;
 	private float timer;
@@ -60,7 +60,7 @@ public class ReachPoints : MonoBehaviour {
 				print ("not ufo");
 				return;
 			}
-			touch2 = true;
+			ufoTouch = true;
 			
 			if(obj.gameObject.GetComponent<UFOCollision>()!=null && !obj.gameObject.GetComponent<UFOCollision>().overlap) {
 				print ("no overlap");
@@ -107,7 +107,7 @@ public class ReachPoints : MonoBehaviour {
 			if(obj.tag != "Tower") {
 				return;
 			}
-			touch1 = true;
+			blockTouch = true;
 			if(goal.GetGoalStatus()==false && charged==false) {		
 				timer = timer + Time.deltaTime;
 			}
@@ -133,21 +133,21 @@ public class ReachPoints : MonoBehaviour {
 	}
 	
 	void OnGUI() {
-		GUIStyle gSTest = new GUIStyle();
-		gSTest.normal.textColor = Color.gray;
+		GUIStyle labelStyle = new GUIStyle();
+		labelStyle.normal.textColor = Color.gray;
 
 		if(charged==false && timer>0) { 
-			GUI.Label(new Rect (100,100,200,150), "Charging time :" +timer, gSTest);
+			GUI.Label(new Rect (100,100,200,150), "Charging time :" +timer, labelStyle);
 		}
 	}
 	
 	void OnTriggerEnter(Collider col) {
 		// Block is dragging 
 		if(col.tag == "Tower" || col.tag=="Blocks") 
-			touchCount1++;
+			blockTouchCount++;
 
 		if(col.tag == "UFO")
-			touchCount2++;
+			ufoTouchCount++;
 	}
 	
 	/// <summary>
@@ -157,24 +157,24 @@ public class ReachPoints : MonoBehaviour {
 	void OnTriggerExit(Collider col) {
 		// Block is raising up
 		if(col.tag == "Tower" || col.tag=="Blocks") 
-			touchCount1--;
+			blockTouchCount--;
 		if(col.tag == "UFO")				
-			touchCount2--;
+			ufoTouchCount--;
 
-		// touchCount1 counts both "Tower" and "Blocks", so a checkpoint stays charged while any
-		// such block remains inside.
-		if(touchCount1 == 0) {
-			touch1 = false;
+		// blockTouchCount counts both "Tower" and "Blocks", so a checkpoint stays charged while
+		// any such block remains inside.
+		if(blockTouchCount == 0) {
+			blockTouch = false;
 		} else {
-			touch1 = true;
+			blockTouch = true;
 		}
-		if(touchCount2 == 0) {
-			touch2 = false;
+		if(ufoTouchCount == 0) {
+			ufoTouch = false;
 		} else {
-			touch2 = true;
+			ufoTouch = true;
 		}
 
-		if (touch1 == false && reachType == ReachType.CheckPoint) {
+		if (blockTouch == false && reachType == ReachType.CheckPoint) {
 			print ("no blocks touch to checkpoint! set timer to 0");
 			timer=0;
 			charged = false;
@@ -191,7 +191,7 @@ public class ReachPoints : MonoBehaviour {
 		}
 
 		// When the last UFO leaves, the goal loses its charge and the idle animation plays.
-		if(touch2==false && reachType == ReachType.Goal) {
+		if(ufoTouch==false && reachType == ReachType.Goal) {
 			timer=0;
 			charged = false;
 			animMrg.UFOIdleAnim();

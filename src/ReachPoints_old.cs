@@ -155,11 +155,11 @@ public class ReachPoints_old : MonoBehaviour {
 	}
 	
 	void OnGUI() {
-		GUIStyle gSTest = new GUIStyle();
-		gSTest.normal.textColor = Color.gray;
+		GUIStyle labelStyle = new GUIStyle();
+		labelStyle.normal.textColor = Color.gray;
 
 		if(chargeStart==true) {
-			GUI.Label(new Rect (100,100,200,150), "Charging time :" +timer, gSTest);
+			GUI.Label(new Rect (100,100,200,150), "Charging time :" +timer, labelStyle);
 		}
 	}
 	
