@@ -107,21 +107,21 @@ public class ShakeTheGround : MonoBehaviour {
 
 	void moveCamera () {
 		// Looked up by name every frame; needs an object called "Main Camera".
-		var child = GameObject.Find ("Main Camera").transform;
+		var mainCamera = GameObject.Find ("Main Camera").transform;
 		for (int i = 0; i < timeList.Count - 1; i ++) {
 			if (timeList[i] < timer && timer < timeList[i + 1]) {
 				var m = i % nextMove.Length;
 
 				if (nextMove [m] == "+") {
-					child.position += new Vector3 (cameraX, cameraY, 0f);
+					mainCamera.position += new Vector3 (cameraX, cameraY, 0f);
 				}
 				if (nextMove [m] == "-") {
-					child.position -= new Vector3 (cameraX, cameraY, 0f);
+					mainCamera.position -= new Vector3 (cameraX, cameraY, 0f);
 				}
 			}
 		}
 		// The camera is put back to a fixed point, not to where it stood before shaking.
 		if (timer > shakeTime)
-			child.position = new Vector3(0, 0, -20f);
+			mainCamera.position = new Vector3(0, 0, -20f);
 	}
 }
