@@ -130,8 +130,8 @@ public class Drag : MonoBehaviour {
 			// Built once and reused for every drag. It is kinematic so it goes exactly where the
 			// mouse puts it.
 			GameObject go = new GameObject("Rigidbody dragger");
-			Rigidbody body = go.AddComponent<Rigidbody>() as Rigidbody;
-			springJoint = go.AddComponent<SpringJoint>() as SpringJoint;
+			Rigidbody body = go.AddComponent<Rigidbody>();
+			springJoint = go.AddComponent<SpringJoint>();
 			body.isKinematic = true;
 		}		
 		
