@@ -118,8 +118,8 @@ class BlockDrag : MonoBehaviour
 
 
     /// <summary>
-    /// Force scales with distance squared in effect: normalized direction times 5 times distance,
-    /// e.g. 4 units away gives magnitude 20.
+    /// Force grows linearly with distance: normalized direction times 5 times distance, e.g. 4
+    /// units away gives magnitude 20.
     /// </summary>
     void UseForce ()
     {
